@@ -32,9 +32,9 @@ namespace DordaRo
 		{
 			base.Install (stateSaver);
 
-			// The as-cast gives null when the parameter is missing, so null and empty both abort
-			// the install before anything is written.
-			string instDir = Context.Parameters["installdir"] as string;
+			// A missing parameter gives null, so null and empty both abort the install before
+			// anything is written.
+			string instDir = Context.Parameters["installdir"];
 			if (instDir == null || instDir.Length == 0)
 			{
 				throw new Branevik.Install.BranevikInstallException("Invalid installation directory.");                
